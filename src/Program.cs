@@ -1,6 +1,19 @@
 using System.Windows.Forms;
 
 namespace WinInstallStart {
+    static class Program {
+        [System.STAThread]
+        static void Main() {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            // The screen disposes itself in its constructor when its texts cannot be loaded.
+            installStartUpScreen screen = new installStartUpScreen();
+            if (!screen.IsDisposed) {
+                Application.Run(screen);
+            }
+        }
+    }
+
     /// <summary>
     /// Static initializers run in textual order, so the strings below are built from the numbers
     /// above, e.g. "6.0.0-18903" and "6.0.0 build 18903". They are computed once, so changing a

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using WinInstallStart;
+using Xunit;
+
+// Each test changes the working directory, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WinInstallStart.Tests
+{
+    public class StartScreenTests
+    {
+        /// <summary>
+        /// Makes a media folder in a temp folder, holding conf/ with the shipped language.xml and
+        /// the given edition files, and makes it the working directory.
+        /// </summary>
+        static string Media(params string[] editionFiles)
+        {
+            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(root, "conf"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "conf", "language.xml"),
+                Path.Combine(root, "conf", "language.xml"));
+            foreach (string f in editionFiles)
+                File.WriteAllText(Path.Combine(root, "conf", f), "<setup />");
+            Environment.CurrentDirectory = root;
+            return root;
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        [Fact]
+        public void StartScreenShowsEnterpriseServerTextsInTheCulturesLanguage()
+        {
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                foreach (string[] c in new[] {
+                    new[] { "en-US", "Enterprise Edition Setup", "Install the Enterprise Server" },
+                    new[] { "es-ES", "Instalación de Enterprise Edition", "Instalar Enterprise Server" },
+                    new[] { "ja-JP", "Enterprise Edition セットアップ", "Enterprise Server をインストール" } })
+                {
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo(c[0]);
+                    Media();
+                    using (installStartUpScreen screen = new installStartUpScreen())
+                    {
+                        Assert.Equal(c[1], screen.Text);
+                        Assert.Equal(c[1], Field<Label>(screen, "headingText").Text);
+                        Assert.Equal(c[2], Field<LinkLabel>(screen, "installProduct_1").Text);
+                    }
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
+        }
+
+        [Fact]
+        public void MissingKeyFallsBackToItsEnglishEntry()
+        {
+            string file = Path.Combine(Media(), "fallback.xml");
+            File.WriteAllText(file, "<LANGUAGES>"
+                + "<LANGUAGE name=\"English\"><TEXTS><TEXT index=\"a\" value=\"A\" /><TEXT index=\"b\" value=\"B\" /></TEXTS></LANGUAGE>"
+                + "<LANGUAGE name=\"Spanish\"><TEXTS><TEXT index=\"a\" value=\"A-es\" /></TEXTS></LANGUAGE>"
+                + "</LANGUAGES>");
+            XMLUtility x = new XMLUtility(file);
+            System.Xml.XmlNode first = x.getLangageRootNode("Spanish").FirstChild.FirstChild;
+
+            Assert.Equal("A-es", x.getSiblingNodeOnAttribute(first, "index", "a").Attributes.GetNamedItem("value").Value);
+            Assert.Equal("B", x.getSiblingNodeOnAttribute(first, "index", "b").Attributes.GetNamedItem("value").Value);
+            Assert.Null(x.getSiblingNodeOnAttribute(first, "index", "c"));
+        }
+
+        [Fact]
+        public void FailedStartChecks()
+        {
+            Media();
+            Exception e = Assert.ThrowsAny<Exception>(() => new XMLUtility(@".\conf\missing.xml"));
+            Assert.Contains(@"Could not open .\conf\missing.xml", e.Message);
+
+            XMLUtility x = new XMLUtility(@".\conf\language.xml");
+            Assert.Null(x.getLangageRootNode("German"));
+            Assert.Null(x.getLangageRootNode(null));
+        }
+
+        [Fact]
+        public void VersionStrings()
+        {
+            Assert.Equal("6.0.0", version.VERSION_STR_SHORT);
+            Assert.Equal("6.0.0-18903", version.VERSION_STR);
+            Assert.Equal("6.0.0 build 18903", version.LONG_VERSION);
+            Assert.Equal("2013/02/28 15:32:03", version.BUILD_DATE);
+        }
+    }
+}
