@@ -20,9 +20,11 @@ namespace WinInstallStart
     public static class Utility {
         public static List<PRODUCT_TYPE> getProductTypes(){
 
-            // GetFiles keeps the ".\conf" spelling given here, and the prefix checks below depend
-            // on that exact spelling.
+            // GetFiles keeps the ".\conf" spelling given here but joins the file names with the
+            // platform's separator (".\conf/advanced.xml" under Mono), so that separator is turned
+            // into "\" for the prefix checks below.
             List<String> filePattern = new List<String>(Directory.GetFiles(@".\conf"));
+            filePattern = filePattern.ConvertAll(f => f.Replace(Path.DirectorySeparatorChar, '\\'));
             List<PRODUCT_TYPE> products = new List<PRODUCT_TYPE>();
             foreach (String t in filePattern)
             {

@@ -92,6 +92,66 @@ namespace WinInstallStart.Tests
         }
 
         [Fact]
+        public void ConfFileNamesPickTheEditions()
+        {
+            Media("enterprise-server.xml", "enterprise-agent.xml", "datacenter-console.xml",
+                "standard.xml", "hyperv-explorer.xml", "advanced.xml");
+            List<PRODUCT_TYPE> products = Utility.getProductTypes();
+            products.Sort();
+            Assert.Equal(new[] { PRODUCT_TYPE.ENTERPRISE_SERVER, PRODUCT_TYPE.ENTERPRISE_AGENT,
+                PRODUCT_TYPE.COLSOLE_SERVER, PRODUCT_TYPE.SINGLE_SERVER, PRODUCT_TYPE.HYPERV_EXPLORER,
+                PRODUCT_TYPE.ADVANCED_SERVER }, products.ToArray());
+
+            Media();
+            Assert.Equal(new[] { PRODUCT_TYPE.UNKNOWN }, Utility.getProductTypes().ToArray());
+        }
+
+        [Fact]
+        public void EditionSetsTheScreensTexts()
+        {
+            Media("advanced.xml");
+            using (installStartUpScreen screen = new installStartUpScreen())
+            {
+                Assert.Equal("Advanced Edition Setup", screen.Text);
+                Assert.Equal("Advanced Edition Setup", Field<Label>(screen, "headingText").Text);
+                Assert.Equal("Install the Advanced Server", Field<LinkLabel>(screen, "installProduct_1").Text);
+            }
+
+            // The agent never replaces another edition, whichever file comes first.
+            Media("enterprise-agent.xml", "standard.xml");
+            using (installStartUpScreen screen = new installStartUpScreen())
+            {
+                Assert.Equal("Standard Edition Setup", screen.Text);
+                Assert.Equal("Install the Standard Server", Field<LinkLabel>(screen, "installProduct_1").Text);
+            }
+
+            Media("datacenter-console.xml");
+            using (installStartUpScreen screen = new installStartUpScreen())
+            {
+                Assert.Equal("Data Center Console Setup", screen.Text);
+                Assert.Equal(16f, Field<Label>(screen, "headingText").Font.Size);
+            }
+        }
+
+        [Fact]
+        public void InstallLinkStartsSetupAndClosesTheScreen()
+        {
+            string root = Media("hyperv-explorer.xml");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "setup.exe"), Path.Combine(root, "setup.exe"));
+            installStartUpScreen screen = new installStartUpScreen();
+            typeof(installStartUpScreen).GetMethod("linkLabel1_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(screen, new object[] { null, null });
+            Assert.True(screen.IsDisposed);
+
+            string log = Path.Combine(root, "setup.log");
+            for (int i = 0; i < 100 && !File.Exists(log); i++)
+                Thread.Sleep(100);
+            string args = File.ReadAllText(log);
+            Assert.Contains("-setupxml", args);
+            Assert.Contains("hyperv-explorer.xml", args);
+        }
+
+        [Fact]
         public void VersionStrings()
         {
             Assert.Equal("6.0.0", version.VERSION_STR_SHORT);
