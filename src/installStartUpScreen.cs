@@ -86,7 +86,7 @@ namespace WinInstallStart
                             this.Text = t.Attributes.GetNamedItem("value").Value;
                             t = xmlutility.getSiblingNodeOnAttribute(currentLanguageNode.FirstChild.FirstChild, "index", "Advanced_server");
                             installProduct_1.Text = t.Attributes.GetNamedItem("value").Value;
-                            installButton_1_RunCommand = @"setup.exe -setupxml conf\advanced.xml";
+                            installButton_1_RunCommand = @"-setupxml conf\advanced.xml";
                             break;
                         case PRODUCT_TYPE.COLSOLE_SERVER:
                             t = xmlutility.getSiblingNodeOnAttribute(currentLanguageNode.FirstChild.FirstChild, "index", "InstallScreen_DCC_Details");
@@ -97,7 +97,7 @@ namespace WinInstallStart
                             headingText.Font = new System.Drawing.Font(headingText.Font.FontFamily, headingText.Font.Size - 4);
                             t = xmlutility.getSiblingNodeOnAttribute(currentLanguageNode.FirstChild.FirstChild, "index", "Console_server");
                             installProduct_1.Text = t.Attributes.GetNamedItem("value").Value;
-                            installButton_1_RunCommand = @"setup.exe -setupxml conf\datacenter-console.xml";
+                            installButton_1_RunCommand = @"-setupxml conf\datacenter-console.xml";
                             break;
                         case PRODUCT_TYPE.ENTERPRISE_AGENT:
                             if (installButton_1_RunCommand.Length == 0)
@@ -108,7 +108,7 @@ namespace WinInstallStart
                                 this.Text = t.Attributes.GetNamedItem("value").Value;
                                 t = xmlutility.getSiblingNodeOnAttribute(currentLanguageNode.FirstChild.FirstChild, "index", "Enterprise_agent");
                                 installProduct_1.Text = t.Attributes.GetNamedItem("value").Value;
-                                installButton_1_RunCommand = @".\setup.exe -setupxml conf\enterprise-agent.xml";
+                                installButton_1_RunCommand = @"-setupxml conf\enterprise-agent.xml";
                             }
                             break;
                         case PRODUCT_TYPE.ENTERPRISE_SERVER:
@@ -128,7 +128,7 @@ namespace WinInstallStart
                             this.Text = t.Attributes.GetNamedItem("value").Value;
                             t = xmlutility.getSiblingNodeOnAttribute(currentLanguageNode.FirstChild.FirstChild, "index", "Hyperv_explorer");
                             installProduct_1.Text = t.Attributes.GetNamedItem("value").Value;
-                            installButton_1_RunCommand = @"setup.exe -setupxml conf\hyperv-explorer.xml";
+                            installButton_1_RunCommand = @"-setupxml conf\hyperv-explorer.xml";
                             break;
                         case PRODUCT_TYPE.SINGLE_SERVER:
                             //SE_DETAILS
@@ -140,7 +140,7 @@ namespace WinInstallStart
                             //Single_server
                             t = xmlutility.getSiblingNodeOnAttribute(currentLanguageNode.FirstChild.FirstChild, "index", "Single_server");
                             installProduct_1.Text = t.Attributes.GetNamedItem("value").Value;
-                            installButton_1_RunCommand = @"setup.exe -setupxml conf\standard.xml";                           
+                            installButton_1_RunCommand = @"-setupxml conf\standard.xml";                           
                             
                             break;
                         // Covers UNKNOWN and shows the enterprise server texts and command.

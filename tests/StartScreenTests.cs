@@ -136,7 +136,7 @@ namespace WinInstallStart.Tests
         [Fact]
         public void InstallLinkStartsSetupAndClosesTheScreen()
         {
-            string root = Media("hyperv-explorer.xml");
+            string root = Media("advanced.xml");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "setup.exe"), Path.Combine(root, "setup.exe"));
             installStartUpScreen screen = new installStartUpScreen();
             typeof(installStartUpScreen).GetMethod("linkLabel1_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -147,8 +147,9 @@ namespace WinInstallStart.Tests
             for (int i = 0; i < 100 && !File.Exists(log); i++)
                 Thread.Sleep(100);
             string args = File.ReadAllText(log);
-            Assert.Contains("-setupxml", args);
-            Assert.Contains("hyperv-explorer.xml", args);
+            // Setup gets the edition's options alone, not its own name first.
+            Assert.StartsWith("-setupxml", args);
+            Assert.Contains("advanced.xml", args);
         }
 
         [Fact]
