@@ -47,7 +47,7 @@ namespace WinInstallStart {
             this.installProduct_1.BackColor = System.Drawing.Color.Transparent;
             this.installProduct_1.Name = "installProduct_1";
             this.installProduct_1.TabStop = true;
-            this.installProduct_1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.installProduct_1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.installProduct_1_LinkClicked);
             // 
             // viewDocumentation
             // 
@@ -55,7 +55,7 @@ namespace WinInstallStart {
             this.viewDocumentation.BackColor = System.Drawing.Color.Transparent;
             this.viewDocumentation.Name = "viewDocumentation";
             this.viewDocumentation.TabStop = true;
-            this.viewDocumentation.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel3_LinkClicked);
+            this.viewDocumentation.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.viewDocumentation_LinkClicked);
             // 
             // panel2
             // 

@@ -173,14 +173,14 @@ namespace WinInstallStart
             }
 
         }
-        private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void viewDocumentation_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Opens the address with the system's default handler, which for a web address is
             // usually the browser.
             Process.Start("http://wiki.example/display/ServerBackup/Documentation");
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void installProduct_1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             ProcessStartInfo t = new ProcessStartInfo();
             // This path and the conf paths are resolved against the current working directory, not

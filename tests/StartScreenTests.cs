@@ -139,7 +139,7 @@ namespace WinInstallStart.Tests
             string root = Media("advanced.xml");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "setup.exe"), Path.Combine(root, "setup.exe"));
             installStartUpScreen screen = new installStartUpScreen();
-            typeof(installStartUpScreen).GetMethod("linkLabel1_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+            typeof(installStartUpScreen).GetMethod("installProduct_1_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(screen, new object[] { null, null });
             Assert.True(screen.IsDisposed);
 
