@@ -40,7 +40,7 @@ namespace WinInstallStart
         /// Exact, case-sensitive match on the "name" attribute, returning null when none matches. A
         /// LANGUAGE element without "name" throws.
         /// </summary>
-        public XmlNode getLangageRootNode(String language)  {
+        public XmlNode getLanguageRootNode(String language)  {
             if (language == null)
                 return null;
             XmlNodeList MAINNODE = languageXMLDoc.GetElementsByTagName("LANGUAGE");
@@ -100,7 +100,7 @@ namespace WinInstallStart
                 throw e;
             }
             //try and get English text if language is screwed up
-            return getDefaultAttribute(getLangageRootNode(this.defaultLocale).FirstChild.FirstChild, attrKey, attr);
+            return getDefaultAttribute(getLanguageRootNode(this.defaultLocale).FirstChild.FirstChild, attrKey, attr);
         }
 
         /// <summary>

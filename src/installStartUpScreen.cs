@@ -35,7 +35,7 @@ namespace WinInstallStart
             {
                 // If any text lookup fails, the user sees a message and the form is disposed
                 // inside its own constructor.
-                InitalizeStatUpPage();
+                InitializeStartUpPage();
             }
             catch (Exception e)
             {
@@ -45,13 +45,13 @@ namespace WinInstallStart
            
         }
 
-        protected void InitalizeStatUpPage()
+        protected void InitializeStartUpPage()
         {
             // Must come before loadTextXML, which reads its lookups through this field.
             xmlutility = new XMLUtility(languageXMLFileLocation);
             // Gives null when no LANGUAGE element has the locale's name, and loadTextXML then
             // throws.
-            currentLanguageNode = xmlutility.getLangageRootNode(xmlutility.getCurrentLocale());
+            currentLanguageNode = xmlutility.getLanguageRootNode(xmlutility.getCurrentLocale());
             loadTextXML(currentLanguageNode);
         }
 

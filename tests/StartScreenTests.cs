@@ -72,7 +72,7 @@ namespace WinInstallStart.Tests
                 + "<LANGUAGE name=\"Spanish\"><TEXTS><TEXT index=\"a\" value=\"A-es\" /></TEXTS></LANGUAGE>"
                 + "</LANGUAGES>");
             XMLUtility x = new XMLUtility(file);
-            System.Xml.XmlNode first = x.getLangageRootNode("Spanish").FirstChild.FirstChild;
+            System.Xml.XmlNode first = x.getLanguageRootNode("Spanish").FirstChild.FirstChild;
 
             Assert.Equal("A-es", x.getSiblingNodeOnAttribute(first, "index", "a").Attributes.GetNamedItem("value").Value);
             Assert.Equal("B", x.getSiblingNodeOnAttribute(first, "index", "b").Attributes.GetNamedItem("value").Value);
@@ -87,8 +87,8 @@ namespace WinInstallStart.Tests
             Assert.Contains(@"Could not open .\conf\missing.xml", e.Message);
 
             XMLUtility x = new XMLUtility(@".\conf\language.xml");
-            Assert.Null(x.getLangageRootNode("German"));
-            Assert.Null(x.getLangageRootNode(null));
+            Assert.Null(x.getLanguageRootNode("German"));
+            Assert.Null(x.getLanguageRootNode(null));
         }
 
         [Fact]
