@@ -23,10 +23,10 @@ namespace WinInstallStart
             // GetFiles keeps the ".\conf" spelling given here but joins the file names with the
             // platform's separator (".\conf/advanced.xml" under Mono), so that separator is turned
             // into "\" for the prefix checks below.
-            List<String> filePattern = new List<String>(Directory.GetFiles(@".\conf"));
-            filePattern = filePattern.ConvertAll(f => f.Replace(Path.DirectorySeparatorChar, '\\'));
+            List<String> confFiles = new List<String>(Directory.GetFiles(@".\conf"));
+            confFiles = confFiles.ConvertAll(f => f.Replace(Path.DirectorySeparatorChar, '\\'));
             List<PRODUCT_TYPE> products = new List<PRODUCT_TYPE>();
-            foreach (String t in filePattern)
+            foreach (String t in confFiles)
             {
               
                 // Prefix match, one entry per matching file. Two files sharing a prefix add the

@@ -43,12 +43,12 @@ namespace WinInstallStart
         public XmlNode getLanguageRootNode(String language)  {
             if (language == null)
                 return null;
-            XmlNodeList MAINNODE = languageXMLDoc.GetElementsByTagName("LANGUAGE");
-                for (int i = 0; i < MAINNODE.Count; i++)
+            XmlNodeList languageNodes = languageXMLDoc.GetElementsByTagName("LANGUAGE");
+                for (int i = 0; i < languageNodes.Count; i++)
                 {
-                XmlNode name = MAINNODE[i].Attributes.GetNamedItem("name");
+                XmlNode name = languageNodes[i].Attributes.GetNamedItem("name");
                 if (name.InnerText == language){
-                    return MAINNODE[i];
+                    return languageNodes[i];
                 }
             }
 
