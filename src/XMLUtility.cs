@@ -28,7 +28,6 @@ namespace WinInstallStart
                 //Now create XmlDocument object
                 languageXMLDoc = new XmlDocument();
                 languageXMLDoc.Load(LanguageXMLFileLocation);
-                XmlNodeList t = languageXMLDoc.GetElementsByTagName("LANGUAGE");
             }
             catch (Exception e) {
                 // The original exception text comes first in the message, followed by the path.
